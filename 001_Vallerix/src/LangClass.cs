@@ -117,6 +117,10 @@ namespace Vallerix
         private static string Data_transfer_is_complete_GR = "Η μεταφορά των μετρήσεών σας ολοκληρώθηκε!";
         private static string New_Transfer_EN = "New Transfer";
         private static string New_Transfer_GR = "Νέα Μεταφορά";
+        private static string Settings_EN = "Settings";
+        private static string Settings_GR = "Ρυθμίσεις";
+        private static string About_EN = "About";
+        private static string About_GR = "Σχετικά";
 
         public static string update_caption { get { if (currentlang == Lang.EN) return LangClass.update_caption_EN; else return LangClass.update_caption_GR; } }
         public static string update { get { if (currentlang == Lang.EN) return LangClass.update_EN; else return LangClass.update_GR; } }
@@ -172,5 +176,7 @@ namespace Vallerix
         public static string Please_connect_the_device_and_try_again { get { if (currentlang == Lang.EN) return LangClass.Please_connect_the_device_and_try_again_EN; else return LangClass.Please_connect_the_device_and_try_again_GR; } }
         public static string Data_transfer_is_complete { get { if (currentlang == Lang.EN) return LangClass.Data_transfer_is_complete_EN; else return LangClass.Data_transfer_is_complete_GR; } }
         public static string New_Transfer { get { if (currentlang == Lang.EN) return LangClass.New_Transfer_EN; else return LangClass.New_Transfer_GR; } }
+        public static string Settings { get { if (currentlang == Lang.EN) return LangClass.Settings_EN; else return LangClass.Settings_GR; } }
+        public static string About { get { if (currentlang == Lang.EN) return LangClass.About_EN; else return LangClass.About_GR; } }
     }
 }

@@ -1225,6 +1225,8 @@ namespace Vallerix
             label_message_1.Text = LangClass.Enter_your_password;
             btn_transfer.Text = LangClass.Transfer;
             label_message_2.Text = LangClass.The_measurements_will_be_automatically_transferred;
+            settingsToolStripMenuItem.Text = LangClass.Settings;
+            aboutToolStripMenuItem.Text = LangClass.About;
             
             if (LangClass.currentlang == LangClass.Lang.GR)
                 pictureBox2.Image = Resources.visit_el;

@@ -46,34 +46,7 @@ namespace UpdDll
                 string applicationName = System.Reflection.Assembly.GetExecutingAssembly().Location;
                 _path = System.IO.Path.GetDirectoryName(applicationName);
 
-                //get list of files to check
-                Stream stream2 = DownloadStream(_urlfile2check);
-
-                string fin;
-                using (StreamReader sr = new StreamReader(stream2))
-                {
-                    // Read the stream to a string.
-                    fin = sr.ReadToEnd();
-                    sr.Close();
-
-                    string[] lines = fin.Split('\r');
-
-                    string[] lines2 = string.Concat(lines).Split('\n');
-                    for (int i = 0; i < lines2.Length; i++)
-                    {
-                        if (lines2[i].Trim() != "")
-                        {
-                            Files2Update file2u = new Files2Update();
-
-                            file2u.filename = lines2[i].Split('|')[0];
-                            file2u.MD5 = lines2[i].Split('|')[1];
-                            file2u.ver = lines2[i].Split('|')[2];
-
-                            ListOfFiles2Update.Add(file2u);
-                        }
-                        
-                    }                    
-                }
+                GetFiles2CheckFromtxt(_urlfile2check);
 
                 //Compare hashes
                 for (int i = 0; i < ListOfFiles2Update.Count; i++)
@@ -122,34 +95,7 @@ namespace UpdDll
                 string applicationName = System.Reflection.Assembly.GetExecutingAssembly().Location;
                 _path = System.IO.Path.GetDirectoryName(applicationName);
 
-                //get list of files to check
-                Stream stream2 = DownloadStream(_urlfile2check);
-
-                string fin;
-                using (StreamReader sr = new StreamReader(stream2))
-                {
-                    // Read the stream to a string.
-                    fin = sr.ReadToEnd();
-                    sr.Close();
-
-                    string[] lines = fin.Split('\r');
-
-                    string[] lines2 = string.Concat(lines).Split('\n');
-                    for (int i = 0; i < lines2.Length; i++)
-                    {
-                        if (lines2[i].Trim() != "")
-                        {
-                            Files2Update file2u = new Files2Update();
-
-                            file2u.filename = lines2[i].Split('|')[0];
-                            file2u.MD5 = lines2[i].Split('|')[1];
-                            file2u.ver = lines2[i].Split('|')[2];
-
-                            ListOfFiles2Update.Add(file2u);
-                        }
-                        
-                    }                    
-                }
+                GetFiles2CheckFromtxt(_urlfile2check);
 
                 //Compare hashes
                 for (int i = 0; i < ListOfFiles2Update.Count; i++)
@@ -224,6 +170,34 @@ namespace UpdDll
         {
             try
             {
+                //get list of files to check
+                Stream stream2 = DownloadStream(urlfile2check);
+
+                string fin;
+                using (StreamReader sr = new StreamReader(stream2))
+                {
+                    // Read the stream to a string.
+                    fin = sr.ReadToEnd();
+                    sr.Close();
+
+                    string[] lines = fin.Split('\r');
+
+                    string[] lines2 = string.Concat(lines).Split('\n');
+                    for (int i = 0; i < lines2.Length; i++)
+                    {
+                        if (lines2[i].Trim() != "")
+                        {
+                            Files2Update file2u = new Files2Update();
+
+                            file2u.filename = lines2[i].Split('|')[0];
+                            file2u.MD5 = lines2[i].Split('|')[1];
+                            file2u.ver = lines2[i].Split('|')[2];
+
+                            ListOfFiles2Update.Add(file2u);
+                        }
+                        
+                    }                    
+                }
             }
             catch (Exception)
             {
