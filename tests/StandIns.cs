@@ -11,7 +11,7 @@ namespace Vallerix.Tests
     class StandIn : IDisposable
     {
         public static readonly string Stubs = FindStubs();
-        public readonly string Dir = Path.Combine(Path.GetTempPath(), "vallerix-test-" + Guid.NewGuid().ToString("N"));
+        public readonly string Dir;
         Process process;
         public string Output = "";
 
@@ -23,9 +23,9 @@ namespace Vallerix.Tests
             return Path.Combine(dir, "stubs");
         }
 
-        StandIn(string script, string args)
+        StandIn(string dir, string script, string args)
         {
-            Directory.CreateDirectory(Dir);
+            Dir = dir;
             ProcessStartInfo info = new ProcessStartInfo("python3", "\"" + Path.Combine(Stubs, script) + "\" " + args);
             info.UseShellExecute = false;
             info.RedirectStandardOutput = true;
@@ -43,13 +43,13 @@ namespace Vallerix.Tests
             Directory.CreateDirectory(Path.Combine(dir, "updates"));
             File.WriteAllLines(Path.Combine(dir, "updates", "list_of_files.txt"), new string[] { "Vallerix.exe", "UpdDll.dll" }
                 .Select(f => f + "|" + Md5(Path.Combine(Ui.Bin, f)) + "|1.0.0"));
-            return new StandIn("server.py", "--port " + port + " --updates " + dir + "/updates --received " + dir + "/received --state " + dir);
+            return new StandIn(dir, "server.py", "--port " + port + " --updates " + dir + "/updates --received " + dir + "/received --state " + dir);
         }
 
         /// meter.py on the first free /dev/ttyUSB<n>, pulled out after unplugAfter records when given
         public static StandIn Meter(int unplugAfter = 0)
         {
-            return new StandIn("meter.py", unplugAfter > 0 ? "--unplug-after " + unplugAfter : "");
+            return new StandIn(Path.GetTempPath(), "meter.py", unplugAfter > 0 ? "--unplug-after " + unplugAfter : "");
         }
 
         public string Updates { get { return Path.Combine(Dir, "updates"); } }
