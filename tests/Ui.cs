@@ -56,7 +56,7 @@ namespace Vallerix.Tests
             {
                 foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
                 {
-                    if (before.Contains(f) || seen.Contains(f) || !f.Visible)
+                    if (before.Contains(f) || seen.Contains(f) || !f.Visible || !f.Modal)
                         continue;
                     seen.Add(f);
                     f.DialogResult = answer(f);

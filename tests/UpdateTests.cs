@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 using UpdDll;
 using Xunit;
 
@@ -25,6 +26,22 @@ namespace Vallerix.Tests
 
                 File.WriteAllText(list, same.Replace(StandIn.Md5(Path.Combine(Ui.Bin, "UpdDll.dll")), "0123456789abcdef0123456789abcdef"));
                 Assert.True(new Update(List, "Vallerix.exe").Check4Updates());
+            }
+        }
+
+        [Fact]
+        public void ProgramStartAsksOnlyWhenTheListDiffers()
+        {
+            using (StandIn server = StandIn.Server())
+            {
+                Assert.Empty(Ui.Dialogs(() => Ui.StartMainForm().Dispose(), f => DialogResult.No));
+
+                File.AppendAllText(Path.Combine(server.Updates, "list_of_files.txt"), "missing.dll|0123456789abcdef0123456789abcdef|1.0.1\n");
+                MainForm form = null;
+                Form question = Ui.Dialogs(() => form = Ui.StartMainForm(), f => DialogResult.No).Single();
+                Assert.Equal(LangClass.update, Ui.Text(question));
+                Assert.True(form.Visible);
+                form.Dispose();
             }
         }
 
