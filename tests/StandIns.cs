@@ -11,7 +11,7 @@ namespace Vallerix.Tests
     class StandIn : IDisposable
     {
         public static readonly string Stubs = FindStubs();
-        public readonly string Dir = Path.Combine(Path.GetTempPath(), "vallerix-test-" + Guid.NewGuid().ToString("N"));
+        public readonly string Dir;
         Process process;
         public string Output = "";
 
@@ -23,8 +23,9 @@ namespace Vallerix.Tests
             return Path.Combine(dir, "stubs");
         }
 
-        StandIn(string script, string args)
+        StandIn(string script, string args, string dir = null)
         {
+            Dir = dir ?? Path.Combine(Path.GetTempPath(), "vallerix-test-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(Dir);
             ProcessStartInfo info = new ProcessStartInfo("python3", "\"" + Path.Combine(Stubs, script) + "\" " + args);
             info.UseShellExecute = false;
@@ -35,6 +36,10 @@ namespace Vallerix.Tests
                 throw new Exception(script + " did not start");
         }
 
+        /// server.py's certificate and key, one for the process: server.py trusts its certificate with cert-sync,
+        /// which drops both from Mono's store when another of the same name was there
+        static readonly string ServerState = Path.Combine(Path.GetTempPath(), "vallerix-test-" + Guid.NewGuid().ToString("N"));
+
         /// server.py; the update folder holds list_of_files.txt with the files of the test folder as they are
         public static StandIn Server()
         {
@@ -43,7 +48,7 @@ namespace Vallerix.Tests
             Directory.CreateDirectory(Path.Combine(dir, "updates"));
             File.WriteAllLines(Path.Combine(dir, "updates", "list_of_files.txt"), new string[] { "Vallerix.exe", "UpdDll.dll" }
                 .Select(f => f + "|" + Md5(Path.Combine(Ui.Bin, f)) + "|1.0.0"));
-            return new StandIn("server.py", "--port " + port + " --updates " + dir + "/updates --received " + dir + "/received --state " + dir);
+            return new StandIn("server.py", "--port " + port + " --updates " + dir + "/updates --received " + dir + "/received --state " + ServerState, dir);
         }
 
         /// meter.py on the first free /dev/ttyUSB<n>, pulled out after unplugAfter records when given
