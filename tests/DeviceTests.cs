@@ -22,10 +22,6 @@ namespace Vallerix.Tests
 
             public Plugged(string datafile)
             {
-                // what ComClass read is kept in statics: as at a program start
-                ComClass._PatientID = null;
-                ComClass._ABPData = null;
-                ComClass._ABPSetting = null;
                 Form = Ui.StartMainForm();
                 if (unlicensedIgnored == null)
                 {

@@ -67,7 +67,7 @@ namespace Vallerix.Tests
                 Ui.Call(form, "button1_Click");
                 Assert.Equal(LangClass.Communication_with_the_server_was_interrupted, Text(form, "label_message_1"));
                 Assert.Equal(LangClass.Please_try_again_in_a_few_minutes, Text(form, "label_message_2"));
-                Assert.True(Ui.Field<Label>(form, "label_message_2").Visible);
+                Assert.True(Ui.Field<Label>(form, "label_message_1").Visible && Ui.Field<Label>(form, "label_message_2").Visible);
                 Assert.Empty(server.Received("telrirel"));
             }
         }
@@ -83,7 +83,7 @@ namespace Vallerix.Tests
                 Assert.Equal("The operation has timed out.", Ui.Text(Ui.Dialogs(() => Ui.Call(form, "button1_Click"), f => DialogResult.OK).Single()));
                 Assert.Equal(LangClass.The_communication_with_the_device_was_interrupted, Text(form, "label_message_1"));
                 Assert.Equal(LangClass.Please_connect_the_device_and_try_again, Text(form, "label_message_2"));
-                Assert.True(Ui.Field<Label>(form, "label_message_2").Visible);
+                Assert.True(Ui.Field<Label>(form, "label_message_1").Visible && Ui.Field<Label>(form, "label_message_2").Visible);
                 Assert.Empty(server.Received("telrirel"));
             }
         }

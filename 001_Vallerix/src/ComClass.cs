@@ -66,8 +66,12 @@ namespace Vallerix
         public static AmbulatoryMode _ABPData;
         public static ABPSetting _ABPSetting;
 
+        /// Asked at every device change: what was read from the device before is forgotten
         public void GetName(int pipe)
         {
+            _PatientID = null;
+            _ABPData = null;
+            _ABPSetting = null;
             Send(pipe, ComMode.GetName, CMD_NAME);
         }
 

@@ -608,7 +608,6 @@ namespace Vallerix
                         label_message_2.Visible = true;
                         btn_transfer.Visible = false;
                         txt_userid.Visible = true;
-                        label_message_1.Visible = false;
                     }
                     if (errorindex == 2)
                     {
@@ -620,7 +619,6 @@ namespace Vallerix
                         label_message_2.Visible = true;
                         btn_transfer.Visible = false;
                         txt_userid.Visible = false;
-                        label_message_1.Visible = false;
                     }
                     progressBar1.Visible = false;
                     txt_userid.Focus();
