@@ -47,10 +47,21 @@ namespace Vallerix.Tests
         [Fact]
         public void MenuOpensProgramSettingsAndAbout()
         {
+            File.Delete(SettingsFile);
             using (MainForm form = Ui.StartMainForm())
             {
-                var dialogs = Ui.Dialogs(() => Ui.Field<ToolStripMenuItem>(form, "settingsToolStripMenuItem").PerformClick(), f => DialogResult.Cancel);
+                Ui.Field<ComboBox>(form, "comboBox_lang").SelectedIndex = 1;
+                string row = null;
+                var dialogs = Ui.Dialogs(() => Ui.Field<ToolStripMenuItem>(form, "settingsToolStripMenuItem").PerformClick(), f =>
+                {
+                    DataGridViewRow first = Ui.Field<DataGridView>(f, "dataGridView1").Rows[0];
+                    row = first.Cells[0].Value + "=" + first.Cells[1].Value;
+                    Ui.Call(f, "button_ok_Click");
+                    return DialogResult.OK;
+                });
                 Assert.IsType<ProgramSettingsForm>(dialogs.Single());
+                Assert.Equal("lang=1", row);
+                Assert.Equal("lang=1", File.ReadAllText(SettingsFile).Trim());
                 string version = null;
                 dialogs = Ui.Dialogs(() => Ui.Field<ToolStripMenuItem>(form, "aboutToolStripMenuItem").PerformClick(),
                     f => { version = Ui.Field<Label>(f, "label_version").Text; return DialogResult.OK; });

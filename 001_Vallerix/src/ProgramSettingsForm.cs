@@ -21,6 +21,7 @@ namespace Vallerix
             InitializeComponent();
             this.Text = LangClass.Settings;
             button_cancel.Text = LangClass.Cancel;
+            ReadSettings();
             foreach (Setting s in ListOfSettings)
                 dataGridView1.Rows.Add(s.property, s.value);
         }
