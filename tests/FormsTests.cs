@@ -26,7 +26,6 @@ namespace Vallerix.Tests
         public void ConfirmWritesTheSettingsBack()
         {
             File.WriteAllLines(SettingsFile, new string[] { "lang=0" });
-            ProgramSettingsForm.ReadSettings();
             using (ProgramSettingsForm form = new ProgramSettingsForm())
             {
                 form.Show();
