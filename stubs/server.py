@@ -1,7 +1,8 @@
 #!/usr/bin/env python3
 """Stand-in for the servers Vallerix calls, reached through an HTTP proxy on 127.0.0.1:
 - bp-portal.example (www. too): POST /vallerix-checkuser (code=...), POST /vallerix-import (data=<xml>),
-  GET /software/<name> (the update files of --updates, list_of_files.txt among them);
+  both over https only (via CONNECT to the TLS listener), GET /software/<name> (the update files of
+  --updates, list_of_files.txt among them);
 - dev.transfer-service.example (https, via CONNECT to a TLS listener): the SOAP 1.2 service
   /soap/data_telrirel.php and /soap/data_vallerix.php with UserExists(userid) and TransmitData([userid,] data).
 Patient codes come from patients.txt; each XML received is stored in --received as import-N.xml,
@@ -69,7 +70,7 @@ class Handler(BaseHTTPRequestHandler):
 
     def do_CONNECT(self):
         host = self.path.rsplit(":", 1)[0].lower()
-        if host != SOAPHOST:
+        if host not in (SOAPHOST, PORTAL, "www." + PORTAL):
             return self.answer(502, "unknown host %s\n" % host)
         up = socket.create_connection(("127.0.0.1", tls_port))
         self.send_response(200, "Connection established")
@@ -102,13 +103,16 @@ class Handler(BaseHTTPRequestHandler):
     def do_POST(self):
         host, path = self.target()
         body = self.body()
+        if host == PORTAL and not isinstance(self.connection, ssl.SSLSocket):
+            return self.answer(403, "https only\n")
         if host == PORTAL and path == "/vallerix-checkuser":
             code = parse_qs(body.decode("utf-8", "replace")).get("code", [""])[0].strip()
             return self.answer(200, "true" if code in patients() else "false")
         if host == PORTAL and path == "/vallerix-import":
-            if not body.startswith(b"data="):
+            data = parse_qs(body.decode("utf-8", "replace")).get("data")
+            if not data:
                 return self.answer(200, "false")
-            store("import", body[5:])
+            store("import", data[0].encode("utf-8"))
             return self.answer(200, "true")
         if host == SOAPHOST and path in ("/soap/data_telrirel.php", "/soap/data_vallerix.php"):
             return self.soap(path[len("/soap/data_"):-len(".php")], body)
@@ -160,7 +164,7 @@ def make_cert(state):
     if not (os.path.exists(cert) and os.path.exists(key)):
         subprocess.run(["openssl", "req", "-x509", "-newkey", "rsa:2048", "-nodes", "-days", "3650",
                         "-keyout", key, "-out", cert, "-subj", "/CN=" + SOAPHOST,
-                        "-addext", "subjectAltName=DNS:" + SOAPHOST], check=True, capture_output=True)
+                        "-addext", "subjectAltName=DNS:%s,DNS:%s,DNS:www.%s" % (SOAPHOST, PORTAL, PORTAL)], check=True, capture_output=True)
     # trusted for Mono in the user store of $XDG_CONFIG_HOME (the program runs with the same)
     subprocess.run(["cert-sync", "--quiet", "--user", cert], check=True, stdout=subprocess.DEVNULL)
     return cert, key

@@ -170,7 +170,8 @@ namespace Vallerix.Tests
                     TextBox code = Ui.Field<TextBox>(form, "txt_userid");
                     Label message = Ui.Field<Label>(form, "label_message_1");
                     code.Text = "5555555555";
-                    Ui.Call(form, "button1_Click");
+                    // the code goes over https: no error message
+                    Assert.Empty(Ui.Dialogs(() => Ui.Call(form, "button1_Click"), f => DialogResult.OK));
                     Assert.Equal(LangClass.The_password_you_entered_is_incorrect, message.Text);
                     Assert.Equal(Color.Red, message.ForeColor);
                     code.Text = "9876543210";

@@ -42,6 +42,8 @@ namespace Vallerix.Tests
             {
                 // found by MainForm's scan, every 5 s
                 Assert.True(Ui.Pump(() => Ui.Field<TextBox>(form, "txt_userid").Visible, 15000));
+                // the scan stops once it found the meter: no later tick resets the screen
+                Assert.False(Ui.Field<Timer>(form, "Scan_timer").Enabled);
                 Ui.Field<TextBox>(form, "txt_userid").Text = "1234567890";
                 Ui.Call(form, "button1_Click");
                 Assert.True(Ui.Field<Button>(form, "button_OK").Visible);
@@ -95,13 +97,22 @@ namespace Vallerix.Tests
             using (StandIn meter = StandIn.Meter())
             using (Form2 form = new Form2())
             {
-                form.Show();
-                Assert.True(Ui.Field<TextBox>(form, "txt_userid").Visible);
-                Assert.Equal("5", Text(form, "lblcount"));
-                Ui.Field<TextBox>(form, "txt_userid").Text = "1234567890";
-                Ui.Call(form, "btn_transfer_Click");
-                Assert.True(Ui.Pump(() => Ui.Field<PictureBox>(form, "pic_success").Visible, 20000));
-                Assert.Equal(Readings.Select(r => r.Substring(0, r.LastIndexOf(' '))), Records(server.Received("telrirel-1234567890").Single()));
+                // the transfer runs in a worker thread, which leaves the controls to the window's thread
+                Control.CheckForIllegalCrossThreadCalls = true;
+                try
+                {
+                    form.Show();
+                    Assert.True(Ui.Field<TextBox>(form, "txt_userid").Visible);
+                    Assert.Equal("5", Text(form, "lblcount"));
+                    Ui.Field<TextBox>(form, "txt_userid").Text = "1234567890";
+                    Ui.Call(form, "btn_transfer_Click");
+                    Assert.True(Ui.Pump(() => Ui.Field<PictureBox>(form, "pic_success").Visible, 20000));
+                    Assert.Equal(Readings.Select(r => r.Substring(0, r.LastIndexOf(' '))), Records(server.Received("telrirel-1234567890").Single()));
+                }
+                finally
+                {
+                    Control.CheckForIllegalCrossThreadCalls = false;
+                }
             }
         }
 

@@ -68,14 +68,29 @@ namespace Vallerix.Tests
                 File.WriteAllText(Path.Combine(app, "restart.sh"), "#!/bin/sh\necho restarted > restarted.txt\n");
                 Process.Start("chmod", "+x " + Path.Combine(app, "restart.sh")).WaitForExit();
                 File.WriteAllText(Path.Combine(server.Updates, "data.txt"), "new");
-                File.WriteAllText(Path.Combine(server.Updates, "list_of_files.txt"), "data.txt|" + StandIn.Md5(Path.Combine(server.Updates, "data.txt")) + "|1.0.1\n");
+                string line = "data.txt|" + StandIn.Md5(Path.Combine(server.Updates, "data.txt")) + "|1.0.1\n";
+                Func<string, bool> upd = list =>
+                {
+                    File.WriteAllText(Path.Combine(server.Updates, "list_of_files.txt"), list);
+                    ProcessStartInfo info = new ProcessStartInfo("mono", "upd.exe " + List + " restart.sh");
+                    info.UseShellExecute = false;
+                    info.WorkingDirectory = app;
+                    return Process.Start(info).WaitForExit(30000);
+                };
 
-                ProcessStartInfo info = new ProcessStartInfo("mono", "upd.exe " + List + " restart.sh");
-                info.UseShellExecute = false;
-                info.WorkingDirectory = app;
-                Process upd = Process.Start(info);
-                Assert.True(upd.WaitForExit(30000));
+                // a file that does not match its MD5, or that can't be downloaded: nothing is overwritten nor restarted
+                foreach (string list in new string[] { "data.txt|0123456789abcdef0123456789abcdef|1.0.1\n",
+                    line + "missing.txt|0123456789abcdef0123456789abcdef|1.0.1\n" })
+                {
+                    Assert.True(upd(list));
+                    Assert.Equal("old", File.ReadAllText(Path.Combine(app, "data.txt")));
+                    Assert.False(Directory.Exists(Path.Combine(app, "tmp")));
+                    Assert.False(File.Exists(Path.Combine(app, "restarted.txt")));
+                    Assert.True(File.Exists(Path.Combine(app, "error.txt")));
+                    File.Delete(Path.Combine(app, "error.txt"));
+                }
 
+                Assert.True(upd(line));
                 Assert.Equal("new", File.ReadAllText(Path.Combine(app, "data.txt")));
                 Assert.False(Directory.Exists(Path.Combine(app, "tmp")));
                 Assert.True(Ui.Pump(() => File.Exists(Path.Combine(app, "restarted.txt")), 5000));

@@ -21,5 +21,10 @@ namespace Vallerix
         public int low_dia;
         public int battery;
         public int checksum;
+
+        public ABPSetting Clone()
+        {
+            return (ABPSetting)MemberwiseClone();
+        }
     }
 }

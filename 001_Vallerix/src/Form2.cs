@@ -6,6 +6,7 @@ using System.Text;
 using System.Windows.Forms;
 using System.Threading;
 using System.IO.Ports;
+using System.Net;
 using System.Web.Services;
 
 
@@ -248,7 +249,7 @@ namespace Vallerix
 
                 if (max > 0)
                 {
-                    lblcount.Text = sum.ToString();
+                    this.Invoke(new MethodInvoker(() => lblcount.Text = sum.ToString()));
                     _total = sum;
                     return true;
                 }
@@ -369,8 +370,8 @@ namespace Vallerix
             else
             {
                 int remainder = index - 255;
-                data[2] = HexEncoding.HexToByte((remainder - 1).ToString("X"));
-                data[3] = HexEncoding.HexToByte((1).ToString("X"));
+                data[2] = HexEncoding.HexToByte(((remainder - 1) % 256).ToString("X"));
+                data[3] = HexEncoding.HexToByte((1 + (remainder - 1) / 256).ToString("X"));
             }
 
             data[4] = (byte)(data[0] + data[1] + data[2] + data[3] & 0xff);
@@ -441,7 +442,7 @@ namespace Vallerix
 
                 for (int i = 1; i <= sum; i++)
                 {
-                    progressBar1.Value = i;
+                    this.Invoke(new MethodInvoker(() => progressBar1.Value = i));
                     if (!ReadDataFromDevice(myport, i))
                     {
 
@@ -503,10 +504,10 @@ namespace Vallerix
             }
             catch (Exception ex)
             {
-                if (ex.Message == "The operation has timed out.")
+                if (ex is TimeoutException)
                     MessageBox.Show(currentlang == Lang.GR ? GR_lbl_failure : EN_lbl_failure);
 
-                else if (ex.Message == "Unable to connect to the remote server")
+                else if (ex is WebException && ((WebException)ex).Status == WebExceptionStatus.ConnectFailure)
                 {
                     errorindex = 2;
                     ChangeStatusDelegate ChD = new ChangeStatusDelegate(this.ChangeStatus);
@@ -537,7 +538,7 @@ namespace Vallerix
         private bool CheckDevice()
         {
             theSerialPortNames = SerialPort.GetPortNames();
-            progressBar1.Visible = false;
+            this.Invoke(new MethodInvoker(() => progressBar1.Visible = false));
             
             for (int i = 0; i < theSerialPortNames.Length; i++)
             {

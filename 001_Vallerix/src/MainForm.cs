@@ -422,8 +422,8 @@ namespace Vallerix
         {
             try
             {
-                HttpWebRequest httpWReq = (HttpWebRequest)WebRequest.Create("http://www.bp-portal.example/vallerix-import");
-                string format = "data=" + data2send;
+                HttpWebRequest httpWReq = (HttpWebRequest)WebRequest.Create("https://www.bp-portal.example/vallerix-import");
+                string format = "data=" + WebUtility.UrlEncode(data2send);
                 byte[] postBytes = System.Text.Encoding.UTF8.GetBytes(format);
 
                 httpWReq.Method = "POST";
@@ -434,8 +434,9 @@ namespace Vallerix
                 {
                     stream.Write(postBytes, 0, postBytes.Length);
                 }
-                HttpWebResponse response = (HttpWebResponse)httpWReq.GetResponse();
-                string result = new System.IO.StreamReader(response.GetResponseStream()).ReadToEnd();
+                string result;
+                using (HttpWebResponse response = (HttpWebResponse)httpWReq.GetResponse())
+                    result = new System.IO.StreamReader(response.GetResponseStream()).ReadToEnd();
                 if (result.Trim().ToLower() == "true")
                     return true;
                 else
@@ -443,7 +444,7 @@ namespace Vallerix
             }
             catch (Exception ex)
             {
-                if (ex.Message.StartsWith("The remote name could not be resolved'"))
+                if (ex is WebException && ((WebException)ex).Status == WebExceptionStatus.NameResolutionFailure)
                 {
                     MessageBox.Show("Αποτυχία επικοινωνίας");
                 }
@@ -782,7 +783,8 @@ namespace Vallerix
             }
             else
             {
-                CheckDevice();
+                if (CheckDevice())
+                    return; // found: CheckDevice stopped the scan
             }
             Scan_timer.Start();
         }
@@ -881,8 +883,8 @@ namespace Vallerix
 
                 if (Piesometro == true && (currentMode == Mode.zaxaro_wrong || currentMode == Mode.Connected_watchbpA200))
                 {
-                        HttpWebRequest httpWReq = (HttpWebRequest)WebRequest.Create("http://bp-portal.example/vallerix-checkuser");
-                        string format = "code=" + txt_userid.Text.Trim();
+                        HttpWebRequest httpWReq = (HttpWebRequest)WebRequest.Create("https://bp-portal.example/vallerix-checkuser");
+                        string format = "code=" + WebUtility.UrlEncode(txt_userid.Text.Trim());
                         byte[] postBytes = System.Text.Encoding.UTF8.GetBytes(format);
 
                         httpWReq.Method = "POST";
@@ -893,8 +895,9 @@ namespace Vallerix
                         {
                             stream.Write(postBytes, 0, postBytes.Length);
                         }
-                        HttpWebResponse response = (HttpWebResponse)httpWReq.GetResponse();
-                        string result = new System.IO.StreamReader(response.GetResponseStream()).ReadToEnd();
+                        string result;
+                        using (HttpWebResponse response = (HttpWebResponse)httpWReq.GetResponse())
+                            result = new System.IO.StreamReader(response.GetResponseStream()).ReadToEnd();
 
                         if (result.ToString().Trim().ToLower() != "true")
                         {
@@ -954,8 +957,8 @@ namespace Vallerix
             {
                 int a = (index - 255);
 
-                ret[2] = (HexEncoding.HexToByte((a - 1).ToString("X")));
-                ret[3] = (HexEncoding.HexToByte((1).ToString("X")));
+                ret[2] = (HexEncoding.HexToByte(((a - 1) % 256).ToString("X")));
+                ret[3] = (HexEncoding.HexToByte((1 + (a - 1) / 256).ToString("X")));
             }
             ret[4] = (byte)(0xFF & (ret[0] + ret[1] + ret[2] + ret[3]));
 
@@ -1153,9 +1156,9 @@ namespace Vallerix
             }
             catch (Exception ex)
             {
-                if (ex.Message == "The operation has timed out.")
+                if (ex is TimeoutException)
                     MessageBox.Show("Αποτυχία επικοινωνίας με την συσκευή");
-                else if (ex.Message == "Unable to connect to the remote server")
+                else if (ex is WebException && ((WebException)ex).Status == WebExceptionStatus.ConnectFailure)
                 {
                     errorindex = 2;
                     ChangeStatusDelegate dlg1 = new ChangeStatusDelegate(ChangeMode);

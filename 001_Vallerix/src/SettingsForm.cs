@@ -49,7 +49,8 @@ namespace Vallerix
 
         private void button_program_Click(object sender, EventArgs e)
         {
-            ABPSetting s = ComClass._ABPSetting;
+            // a copy: ComClass keeps it only once the device has taken it
+            ABPSetting s = ComClass._ABPSetting.Clone();
             s.hi_sys = (int)num_day_sys.Value;
             s.low_sys = (int)num_night_sys.Value;
             s.hi_dia = (int)num_day_dia.Value;

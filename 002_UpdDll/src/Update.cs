@@ -111,6 +111,8 @@ namespace UpdDll
                             string uripath = Path.GetDirectoryName(_urlfile2check);
                             Console.Write("Downloading " + ListOfFiles2Update[i].filename + " ... ");                           
                             DownloadFile2(uripath + "\\" + ListOfFiles2Update[i].filename);
+                            if (GetMD5File(_path + "\\tmp\\" + ListOfFiles2Update[i].filename) != ListOfFiles2Update[i].MD5)
+                                throw new Exception(ListOfFiles2Update[i].filename + " does not match the MD5 of the list: no file is overwritten");
                             Console.WriteLine("Done");
                         }
                     }
@@ -119,6 +121,8 @@ namespace UpdDll
                         string uripath = Path.GetDirectoryName(_urlfile2check);
                         Console.Write("Downloading " + ListOfFiles2Update[i].filename + " ... ");
                         DownloadFile2(uripath + "\\" + ListOfFiles2Update[i].filename);
+                        if (GetMD5File(_path + "\\tmp\\" + ListOfFiles2Update[i].filename) != ListOfFiles2Update[i].MD5)
+                            throw new Exception(ListOfFiles2Update[i].filename + " does not match the MD5 of the list: no file is overwritten");
                         Console.WriteLine("Done");
                     }
 
@@ -156,6 +160,7 @@ namespace UpdDll
             catch (Exception ee)
             {
                 Log(ee);
+                if (Directory.Exists(_path + "\\tmp")) Directory.Delete(_path + "\\tmp", true);
             }
         }
         public string checkMD5(string filename)
@@ -163,7 +168,7 @@ namespace UpdDll
             using (var cryptoProvider = MD5.Create())
             {
                 using (var fileStream = File.OpenRead(filename))
-                    return Encoding.Default.GetString(cryptoProvider.ComputeHash(fileStream));
+                    return BitConverter.ToString(cryptoProvider.ComputeHash(fileStream)).Replace("-", "").ToLower();
             }
         }
         public void GetFiles2CheckFromtxt(string urlfile2check)
@@ -199,8 +204,9 @@ namespace UpdDll
                     }                    
                 }
             }
-            catch (Exception)
+            catch (Exception ee)
             {
+                Log(ee);
             }
         }
         private Stream DownloadStream(string fromfilename)
@@ -230,7 +236,7 @@ namespace UpdDll
 
                WebClient webClient = new WebClient();
 
-               webClient.DownloadFile(fromfilename.Replace("\\", "/").Replace("http:/", "http://"), _path + "\\tmp\\" + filename);
+               webClient.DownloadFile(fromfilename.Replace("\\", "/").Replace("http:/", "http://").Replace("https:/", "https://"), _path + "\\tmp\\" + filename);
 
                 
             }
