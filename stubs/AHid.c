@@ -1,7 +1,7 @@
 /*
  * AHid.c: a STAND-IN for the AHid USB HID driver (AHid.dll) and the WatchBP O3 and A200 blood-pressure
  * monitors behind it (vendor 0x04B4, product 0x5500). It is not the real driver nor a real device: it
- * answers the protocol that 001_Vallerix/src/ComClass.cs defines, from a data file, so that Vallerix can
+ * answers the protocol that Vallerix/src/ComClass.cs defines, from a data file, so that Vallerix can
  * be tried under Mono/X11, where [DllImport("AHid.dll")] loads this libAHid.so.
  *
  * The driver calls are those MainForm declares. The window given to AHid_Init learns of a device change

@@ -171,11 +171,11 @@ namespace Vallerix.Tests
                     Label message = Ui.Field<Label>(form, "label_message_1");
                     code.Text = "5555555555";
                     // the code goes over https: no error message
-                    Assert.Empty(Ui.Dialogs(() => Ui.Call(form, "button1_Click"), f => DialogResult.OK));
+                    Assert.Empty(Ui.Dialogs(() => Ui.Call(form, "btn_transfer_Click"), f => DialogResult.OK));
                     Assert.Equal(LangClass.The_password_you_entered_is_incorrect, message.Text);
                     Assert.Equal(Color.Red, message.ForeColor);
                     code.Text = "9876543210";
-                    Ui.Call(form, "button1_Click");
+                    Ui.Call(form, "btn_transfer_Click");
                     Assert.True(Ui.Pump(() => Shown(form, "button_OK"), 15000));
                     Assert.Equal(LangClass.Data_transfer_is_complete, Ui.Field<Label>(form, "label_inside_panel").Text);
                     Func<string, int, int, int, int, string> data = (date, sys, dia, pulse, mam) => "<data><date>" + date

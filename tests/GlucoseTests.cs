@@ -45,7 +45,7 @@ namespace Vallerix.Tests
                 // the scan stops once it found the meter: no later tick resets the screen
                 Assert.False(Ui.Field<Timer>(form, "Scan_timer").Enabled);
                 Ui.Field<TextBox>(form, "txt_userid").Text = "1234567890";
-                Ui.Call(form, "button1_Click");
+                Ui.Call(form, "btn_transfer_Click");
                 Assert.True(Ui.Field<Button>(form, "button_OK").Visible);
                 Assert.Equal(LangClass.Data_transfer_is_complete, Text(form, "label_inside_panel"));
                 Assert.Equal(Readings, Records(server.Received("telrirel-1234567890").Single()));
@@ -59,14 +59,14 @@ namespace Vallerix.Tests
             using (StandIn meter = StandIn.Meter())
             using (MainForm form = Found())
             {
-                Assert.Equal("Παρακαλώ δώστε κωδικό ασθενή", Ui.Text(Ui.Dialogs(() => Ui.Call(form, "button1_Click"), f => DialogResult.OK).Single()));
+                Assert.Equal("Παρακαλώ δώστε κωδικό ασθενή", Ui.Text(Ui.Dialogs(() => Ui.Call(form, "btn_transfer_Click"), f => DialogResult.OK).Single()));
                 Ui.Field<TextBox>(form, "txt_userid").Text = "5555555555";
-                Ui.Call(form, "button1_Click");
+                Ui.Call(form, "btn_transfer_Click");
                 Assert.Equal(LangClass.The_password_you_entered_is_incorrect, Text(form, "label_message_1"));
                 Assert.Equal(Color.Red, Ui.Field<Label>(form, "label_message_1").ForeColor);
                 server.Dispose();
                 Ui.Field<TextBox>(form, "txt_userid").Text = "1234567890";
-                Ui.Call(form, "button1_Click");
+                Ui.Call(form, "btn_transfer_Click");
                 Assert.Equal(LangClass.Communication_with_the_server_was_interrupted, Text(form, "label_message_1"));
                 Assert.Equal(LangClass.Please_try_again_in_a_few_minutes, Text(form, "label_message_2"));
                 Assert.True(Ui.Field<Label>(form, "label_message_1").Visible && Ui.Field<Label>(form, "label_message_2").Visible);
@@ -82,7 +82,7 @@ namespace Vallerix.Tests
             using (MainForm form = Found())
             {
                 Ui.Field<TextBox>(form, "txt_userid").Text = "1234567890";
-                Assert.Equal("The operation has timed out.", Ui.Text(Ui.Dialogs(() => Ui.Call(form, "button1_Click"), f => DialogResult.OK).Single()));
+                Assert.Equal("The operation has timed out.", Ui.Text(Ui.Dialogs(() => Ui.Call(form, "btn_transfer_Click"), f => DialogResult.OK).Single()));
                 Assert.Equal(LangClass.The_communication_with_the_device_was_interrupted, Text(form, "label_message_1"));
                 Assert.Equal(LangClass.Please_connect_the_device_and_try_again, Text(form, "label_message_2"));
                 Assert.True(Ui.Field<Label>(form, "label_message_1").Visible && Ui.Field<Label>(form, "label_message_2").Visible);

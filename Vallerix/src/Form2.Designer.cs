@@ -170,7 +170,7 @@ namespace Vallerix
             // 
             this.Scan_timer.Enabled = true;
             this.Scan_timer.Interval = 5000;
-            this.Scan_timer.Tick += new System.EventHandler(this.timer1_Tick);
+            this.Scan_timer.Tick += new System.EventHandler(this.Scan_timer_Tick);
             // 
             // pc_EN
             // 

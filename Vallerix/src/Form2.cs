@@ -560,13 +560,13 @@ namespace Vallerix
 
             return false;
         }
-        private void timer1_Tick(object sender, EventArgs e)
+        private void Scan_timer_Tick(object sender, EventArgs e)
         {
             Scan_timer.Stop();
             if (usethread)
             {
                 BackgroundWorker bw = new BackgroundWorker();
-                bw.DoWork += new DoWorkEventHandler(fff_DoWork);
+                bw.DoWork += new DoWorkEventHandler(CheckDevice_DoWork);
                 bw.RunWorkerAsync();
             }
             else
@@ -577,7 +577,7 @@ namespace Vallerix
            
             
         }
-        private void fff_DoWork(object sender, DoWorkEventArgs e)
+        private void CheckDevice_DoWork(object sender, DoWorkEventArgs e)
         {
             
              CheckDevice();
@@ -592,13 +592,13 @@ namespace Vallerix
             else if (usethread)
             {
                 BackgroundWorker bw = new BackgroundWorker();
-                bw.DoWork += new DoWorkEventHandler(www_DoWork);
+                bw.DoWork += new DoWorkEventHandler(ReadAndExport_DoWork);
                 bw.RunWorkerAsync();
             }
             else
                 ReadAndExport();
         }
-        private void www_DoWork(object sender, DoWorkEventArgs e)
+        private void ReadAndExport_DoWork(object sender, DoWorkEventArgs e)
         {
 
             ReadAndExport();

@@ -213,7 +213,7 @@ namespace Vallerix
             this.btn_transfer.TabIndex = 3;
             this.btn_transfer.Text = "Μεταφορά";
             this.btn_transfer.UseVisualStyleBackColor = false;
-            this.btn_transfer.Click += new System.EventHandler(this.button1_Click);
+            this.btn_transfer.Click += new System.EventHandler(this.btn_transfer_Click);
             // 
             // txt_userid
             // 

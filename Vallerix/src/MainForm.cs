@@ -778,7 +778,7 @@ namespace Vallerix
             if (usethread)
             {
                 System.ComponentModel.BackgroundWorker worker = new System.ComponentModel.BackgroundWorker();
-                worker.DoWork += new System.ComponentModel.DoWorkEventHandler(fff_DoWork);
+                worker.DoWork += new System.ComponentModel.DoWorkEventHandler(CheckDevice_DoWork);
                 worker.RunWorkerAsync();
             }
             else
@@ -789,7 +789,7 @@ namespace Vallerix
             Scan_timer.Start();
         }
 
-        private void fff_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
+        private void CheckDevice_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
         {
             CheckDevice();
         }
@@ -871,7 +871,7 @@ namespace Vallerix
             return false;
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void btn_transfer_Click(object sender, EventArgs e)
         {
             try
             {
@@ -923,7 +923,7 @@ namespace Vallerix
                 if (usethread)
                 {
                     System.ComponentModel.BackgroundWorker worker = new System.ComponentModel.BackgroundWorker();
-                    worker.DoWork += new System.ComponentModel.DoWorkEventHandler(www_DoWork);
+                    worker.DoWork += new System.ComponentModel.DoWorkEventHandler(ReadAndExport_DoWork);
                     worker.RunWorkerAsync();
                 }
                 else
@@ -939,7 +939,7 @@ namespace Vallerix
         }
 
 
-        private void www_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
+        private void ReadAndExport_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
         {
             ReadAndExport();
         }
