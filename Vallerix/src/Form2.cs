@@ -469,10 +469,10 @@ namespace Vallerix
 
                 newxml.Xmlclose();
                 Byte[] encbuff = System.Text.Encoding.ASCII.GetBytes(newxml.MyXml);
-                 string result2= Convert.ToBase64String(encbuff);
+                 string base64Xml= Convert.ToBase64String(encbuff);
                 try
                 {
-                    result = SoapClient.TransmitData(txt_userid.Text, result2);
+                    result = SoapClient.TransmitData(txt_userid.Text, base64Xml);
                 }
                 catch
                 {

@@ -1115,14 +1115,14 @@ namespace Vallerix
                 }
                 ZaxaroXml.Xmlclose();
 
-                byte[] fromBase64 = System.Text.ASCIIEncoding.ASCII.GetBytes(ZaxaroXml.MyXml);
+                byte[] xmlBytes = System.Text.ASCIIEncoding.ASCII.GetBytes(ZaxaroXml.MyXml);
 
-                string toUtf8 = System.Convert.ToBase64String(fromBase64);
+                string base64Xml = System.Convert.ToBase64String(xmlBytes);
 
 
                 try
                 {
-                    ret = SoapClient.TransmitData(txt_userid.Text, toUtf8);
+                    ret = SoapClient.TransmitData(txt_userid.Text, base64Xml);
                 }
                 catch (Exception ex)
                 {
