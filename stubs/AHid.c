@@ -59,7 +59,7 @@ typedef struct
     char name[32];
     char id[12];            /* up to 11 characters */
     int has_settings;       /* an O3: answers 0x30..0x33; an A200 (no settings): answers 0x22 */
-    unsigned settings[12];  /* StartOfDay StartOfNight Day_internal Night_internal Pill_memo
+    unsigned settings[12];  /* StartOfDay StartOfNight Day_interval Night_interval Pill_memo
                                Highest_inflation_pressure options hi_sys low_sys hi_dia low_dia battery */
     int count;
     Reading readings[MAX_READINGS];

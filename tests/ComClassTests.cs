@@ -41,7 +41,7 @@ namespace Vallerix.Tests
             ComClass.GetData();
             ABPSetting s = ComClass._ABPSetting;
             Assert.Equal(new int[] { 7, 22, 30, 60, 0, 200, 2, 135, 120, 85, 70, 85 },
-                new int[] { s.StartOfDay, s.StartOfNight, s.Day_internal, s.Night_internal, s.Pill_memo, s.Highest_inflation_pressure,
+                new int[] { s.StartOfDay, s.StartOfNight, s.Day_interval, s.Night_interval, s.Pill_memo, s.Highest_inflation_pressure,
                     s.ABPM_Int_Setting, s.hi_sys, s.low_sys, s.hi_dia, s.low_dia, s.battery });
             Assert.False(s.ShowABPMData);
             Assert.True(s.SilentMode);

@@ -7,8 +7,8 @@ namespace Vallerix
     {
         public int StartOfDay;
         public int StartOfNight;
-        public int Day_internal;
-        public int Night_internal;
+        public int Day_interval;
+        public int Night_interval;
         public int Pill_memo;
         public int Highest_inflation_pressure;
         public string ABPM_Binary_Setting;

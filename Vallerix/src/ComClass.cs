@@ -28,7 +28,7 @@ namespace Vallerix
     ///                     24..25 flags (bit 0 AFIB, bit 1 MAM), 26..31 "000000". A record whose date
     ///                     is not a date (an empty memory slot) is skipped.
     /// CMD_SETTINGS  0x31  the O3's settings block, 26 hex digits: StartOfDay, StartOfNight (hours),
-    ///                     Day_internal, Night_internal (minutes), Pill_memo (2 digits each),
+    ///                     Day_interval, Night_interval (minutes), Pill_memo (2 digits each),
     ///                     Highest_inflation_pressure (4), ABPM_Int_Setting (2: bit 0 ShowABPMData,
     ///                     bit 1 SilentMode), hi_sys, low_sys, hi_dia, low_dia, battery (2 each)
     /// CMD_SET_SETTINGS 0x32 setting: the same block (the device keeps its own battery value)
@@ -127,8 +127,8 @@ namespace Vallerix
         public bool WriteSettings(int pipe, ABPSetting s)
         {
             s.ABPM_Int_Setting = (s.ABPM_Int_Setting & ~3) | (s.ShowABPMData ? 1 : 0) | (s.SilentMode ? 2 : 0);
-            string block = s.StartOfDay.ToString("X2") + s.StartOfNight.ToString("X2") + s.Day_internal.ToString("X2")
-                + s.Night_internal.ToString("X2") + s.Pill_memo.ToString("X2") + s.Highest_inflation_pressure.ToString("X4")
+            string block = s.StartOfDay.ToString("X2") + s.StartOfNight.ToString("X2") + s.Day_interval.ToString("X2")
+                + s.Night_interval.ToString("X2") + s.Pill_memo.ToString("X2") + s.Highest_inflation_pressure.ToString("X4")
                 + s.ABPM_Int_Setting.ToString("X2") + s.hi_sys.ToString("X2") + s.low_sys.ToString("X2")
                 + s.hi_dia.ToString("X2") + s.low_dia.ToString("X2") + s.battery.ToString("X2");
             if (!Set(pipe, ComMode.WriteSettings, CMD_SET_SETTINGS, block))
@@ -210,8 +210,8 @@ namespace Vallerix
             ABPSetting s = new ABPSetting();
             s.StartOfDay = field(0, 2);
             s.StartOfNight = field(2, 2);
-            s.Day_internal = field(4, 2);
-            s.Night_internal = field(6, 2);
+            s.Day_interval = field(4, 2);
+            s.Night_interval = field(6, 2);
             s.Pill_memo = field(8, 2);
             s.Highest_inflation_pressure = field(10, 4);
             s.ABPM_Int_Setting = field(14, 2);

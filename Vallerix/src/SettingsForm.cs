@@ -39,9 +39,9 @@ namespace Vallerix
             num_day_dia.Value = s.hi_dia;
             num_night_dia.Value = s.low_dia;
             num_start_day.Value = s.StartOfDay;
-            num_day_interval.Value = s.Day_internal;
+            num_day_interval.Value = s.Day_interval;
             num_start_night.Value = s.StartOfNight;
-            num_night_interval.Value = s.Night_internal;
+            num_night_interval.Value = s.Night_interval;
             num_pressure.Value = s.Highest_inflation_pressure;
             check_hide.Checked = !s.ShowABPMData;
             check_silent.Checked = s.SilentMode;
@@ -56,9 +56,9 @@ namespace Vallerix
             s.hi_dia = (int)num_day_dia.Value;
             s.low_dia = (int)num_night_dia.Value;
             s.StartOfDay = (int)num_start_day.Value;
-            s.Day_internal = (int)num_day_interval.Value;
+            s.Day_interval = (int)num_day_interval.Value;
             s.StartOfNight = (int)num_start_night.Value;
-            s.Night_internal = (int)num_night_interval.Value;
+            s.Night_interval = (int)num_night_interval.Value;
             s.Highest_inflation_pressure = (int)num_pressure.Value;
             s.ShowABPMData = !check_hide.Checked;
             s.SilentMode = check_silent.Checked;
