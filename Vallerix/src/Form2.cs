@@ -191,9 +191,7 @@ namespace Vallerix
                 myport.StopBits = StopBits.One;
                 myport.WriteBufferSize = 2048;
 
-                byte[] data = null;
-
-                data = new byte[] {(byte) 0xb0, (byte) 0x00, (byte)0xb0 };
+                byte[] data = new byte[] {0xb0, 0x00, 0xb0 };
 
                 myport.Open();
                 myport.Write(data, 0, data.Length);
@@ -233,9 +231,7 @@ namespace Vallerix
                 myport.StopBits = StopBits.One;
                 myport.WriteBufferSize = 2048;
 
-                byte[] data = null;
-
-                data = new byte[] {0xB0, 0x07, 0x00, 0x00, 0xB7};
+                byte[] data = new byte[] {0xB0, 0x07, 0x00, 0x00, 0xB7};
 
                 myport.Open();
                 myport.Write(data, 0, data.Length);
@@ -287,9 +283,7 @@ namespace Vallerix
                 myport.StopBits = StopBits.One;
                 myport.WriteBufferSize = 2048;
 
-                byte[] data = null;
-
-                data = new byte[] {0xB0, 0x06, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0xB6};
+                byte[] data = new byte[] {0xB0, 0x06, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0xB6};
 
                 myport.Open();
                 myport.Write(data, 0, data.Length);
@@ -324,7 +318,6 @@ namespace Vallerix
                 byte[] data = GetByteArray(index);
                 myport.Write(data, 0, data.Length);
                 System.Threading.Thread.Sleep(delay);              
-                m_databuffer = new byte[11];
                 myport.Read(m_databuffer, 0, m_databuffer.Length);
 
 
@@ -426,8 +419,7 @@ namespace Vallerix
                 myport.StopBits = StopBits.One;
                 myport.WriteBufferSize = 2048;
 
-                byte[] data = null;
-                data = new byte[] {0xB0, 0x07, 0x00, 0x00, 0xB7};
+                byte[] data = new byte[] {0xB0, 0x07, 0x00, 0x00, 0xB7};
                 myport.Open();
                 myport.Write(data, 0, data.Length);
                 System.Threading.Thread.Sleep(delay);

@@ -221,9 +221,7 @@ namespace Vallerix
         //////////////////////////////////////////////////////////////////////////////////////////////////////
         int extract_bit(byte data, int position)
         {
-            int ret = data >> position & 1;
-
-            return ret;
+            return data >> position & 1;
         }
 
         protected void Dlg_OnDataReceived(ref Message m)
@@ -510,7 +508,7 @@ namespace Vallerix
                 AHid_Register(ref MainForm._pipe1, 0x04b4, 0x5500, -1, 0x00, 8, AHID_REP_TYPE_INT_OUT);
                 int retval;
                 retval = AHid_Find(MainForm._pipe1);
-                if (retval == (int)MainForm.AHID_OK)
+                if (retval == MainForm.AHID_OK)
                 {
                     connected = true;
                 }
@@ -523,7 +521,7 @@ namespace Vallerix
 
                 AHid_Register(ref _pipe2, 0x04b4, 0x5500, -1, 0x00, 8, AHID_REP_TYPE_INT_IN);
                 retval = AHid_Find(_pipe2);
-                if (retval == (int)MainForm.AHID_OK)
+                if (retval == MainForm.AHID_OK)
                 {
                     connected = true;
                 }
@@ -717,11 +715,6 @@ namespace Vallerix
         private byte[] GetBarcode(string data)
         {
             byte[] arr = new byte[data.Length];
-            foreach (char c in data)
-            {
-                decimal asciiCode = (int)c;
-
-            }
             for (int i = 0; i < data.Length; i++)
             {
                 var hex = "0x" + Convert.ToByte(data[i]).ToString("x2");
@@ -899,7 +892,7 @@ namespace Vallerix
                         using (HttpWebResponse response = (HttpWebResponse)httpWReq.GetResponse())
                             result = new System.IO.StreamReader(response.GetResponseStream()).ReadToEnd();
 
-                        if (result.ToString().Trim().ToLower() != "true")
+                        if (result.Trim().ToLower() != "true")
                         {
                             errorindex = 0;
                             ChangeStatusDelegate dlg1 = new ChangeStatusDelegate(ChangeMode);
@@ -981,8 +974,6 @@ namespace Vallerix
                 myport.Write(outbuffer, 0, outbuffer.Length);
 
                 System.Threading.Thread.Sleep(delay);
-
-                readbuffer = new byte[11];
 
                 int bytesread = myport.Read(readbuffer, 0, readbuffer.Length);
 
