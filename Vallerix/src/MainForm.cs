@@ -1,5 +1,6 @@
 using System;
-using System.Collections.Generic; using System.Text;
+using System.Collections.Generic;
+using System.Text;
 using System.Runtime.InteropServices;
 using System.Diagnostics;
 using System.Threading;
@@ -10,7 +11,9 @@ using System.Drawing;
 using Microsoft.Win32;
 using System.Windows.Forms;
 using Vallerix.Properties;
-using System.Reflection; using UpdDll;  using System.Linq;          
+using System.Reflection;
+using UpdDll;
+using System.Linq;
 
 namespace Vallerix
 {
