@@ -165,11 +165,7 @@ namespace UpdDll
         }
         public string checkMD5(string filename)
         {
-            using (var cryptoProvider = MD5.Create())
-            {
-                using (var fileStream = File.OpenRead(filename))
-                    return BitConverter.ToString(cryptoProvider.ComputeHash(fileStream)).Replace("-", "").ToLower();
-            }
+            return GetMD5File(filename);
         }
         public void GetFiles2CheckFromtxt(string urlfile2check)
         {
