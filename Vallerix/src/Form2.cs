@@ -499,7 +499,7 @@ namespace Vallerix
                 if (ex is TimeoutException)
                     MessageBox.Show(currentlang == Lang.GR ? GR_lbl_failure : EN_lbl_failure);
 
-                else if (ex is WebException && ((WebException)ex).Status == WebExceptionStatus.ConnectFailure)
+                else if (ex is WebException webEx && webEx.Status == WebExceptionStatus.ConnectFailure)
                 {
                     errorindex = 2;
                     ChangeStatusDelegate ChD = new ChangeStatusDelegate(this.ChangeStatus);

@@ -445,7 +445,7 @@ namespace Vallerix
             }
             catch (Exception ex)
             {
-                if (ex is WebException && ((WebException)ex).Status == WebExceptionStatus.NameResolutionFailure)
+                if (ex is WebException webEx && webEx.Status == WebExceptionStatus.NameResolutionFailure)
                 {
                     MessageBox.Show("Αποτυχία επικοινωνίας");
                 }
@@ -1152,7 +1152,7 @@ namespace Vallerix
             {
                 if (ex is TimeoutException)
                     MessageBox.Show("Αποτυχία επικοινωνίας με την συσκευή");
-                else if (ex is WebException && ((WebException)ex).Status == WebExceptionStatus.ConnectFailure)
+                else if (ex is WebException webEx && webEx.Status == WebExceptionStatus.ConnectFailure)
                 {
                     errorindex = 2;
                     ChangeStatusDelegate dlg1 = new ChangeStatusDelegate(ChangeMode);
